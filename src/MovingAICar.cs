@@ -219,9 +219,8 @@ public class MovingAICar : MonoBehaviour
 
     public void LateUpdateMe()
     {
-        // The last waypoint is never steered to. The car stops once the index reaches Length - 1,
-        // so a list of 5 waypoints is driven through index 3.
-        if (IsRedSignal || currentWaypoint >= waypoints.Length - 1)
+        // Nothing is steered to once the index has passed the last waypoint.
+        if (IsRedSignal || currentWaypoint >= waypoints.Length)
         {
             return;
         }
@@ -348,10 +347,10 @@ public class MovingAICar : MonoBehaviour
             {
                 Debug.Log("current ::: " + currentangles.y + " hitt :::" + Hittransformangles.y);
             }
-            // Euler y values range from 0 to 360, so a difference of at least 170 means the signal
-            // faces roughly toward the car. For example, a car at 10 and a signal at 190 give 180.
-            // Signals seen from the side or from behind are ignored.
-            if (hit.transform.CompareTag("Redsignal") && Mathf.Abs(currentangles.y - Hittransformangles.y) >= 170f)
+            // A shortest angle of at least 170 between the two headings means the signal faces
+            // roughly toward the car. For example, a car at 10 and a signal at 190 give 180, a car
+            // at 0 and a signal at 270 give 90. Signals seen from the side or from behind are ignored.
+            if (hit.transform.CompareTag("Redsignal") && Mathf.Abs(Mathf.DeltaAngle(currentangles.y, Hittransformangles.y)) >= 170f)
             {
                 if (!IsRedSignal)
                 {
@@ -561,7 +560,7 @@ public class MovingAICar : MonoBehaviour
 
     private void NavigateTowardsWaypoint()
     {
-        if (currentWaypoint >= waypoints.Length - 1)
+        if (currentWaypoint >= waypoints.Length)
         {
             return;
         }
@@ -589,12 +588,11 @@ public class MovingAICar : MonoBehaviour
         // The lateral offset divided by the distance is the sine of the heading error, so a
         // waypoint directly to the right gives 1.
         inputSteer = to.x / to.magnitude;
-        // A waypoint counts as reached within 15 units. Reaching index Length - 1 parks the car
-        // for good.
+        // A waypoint counts as reached within 15 units. Reaching the last one parks the car.
         if (to.magnitude < 15f)
         {
             currentWaypoint++;
-            if (currentWaypoint >= waypoints.Length - 1)
+            if (currentWaypoint >= waypoints.Length)
             {
                 Ismoving = false;
                 Myrigidbody.drag = 10f;

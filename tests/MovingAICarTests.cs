@@ -103,4 +103,92 @@ public class MovingAICarTests
         car.Muteallsounds();
         Assert.False(car.Thisaudio.isPlaying || car.Siresound.isPlaying);
     }
+
+    [Fact]
+    public void WaypointsStartAtTheFirstTriggerEnteredOrTheOneAhead()
+    {
+        TrafficScene.Load(new Vector3(0f, 0f, -1000f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 100f),
+            new Vector3(0f, 0f, 200f), new Vector3(0f, 0f, 300f), new Vector3(0f, 0f, 400f));
+        MovingAICar entered = TrafficScene.Car("Entered", new Vector3(1f, 0f, 100f), 0f);
+        MovingAICar ahead = TrafficScene.Car("Ahead", new Vector3(0f, 0f, 250f), 0f);
+        Engine.Step();
+        Assert.Same(GameObject.Find("Waypoints_TRACK"), entered.waypointContainer);
+        entered.GetWaypointsAI();
+        ahead.GetWaypointsAI();
+        Assert.Equal(new[] { "W0", "W1", "W2", "W3", "W4" }, entered.waypoints.Select(w => w.name));
+        Assert.Equal(1, entered.currentWaypoint);
+        Assert.Equal(3, ahead.currentWaypoint);
+        entered.Istwoway = true;
+        entered.GetWaypointsAI();
+        Assert.Equal(new[] { "W4", "W3", "W2", "W1", "W0" }, entered.waypoints.Select(w => w.name));
+        Assert.Equal(3, entered.currentWaypoint);
+    }
+
+    [Fact]
+    public void DrivesToTheLastWaypointAndParksThere()
+    {
+        MovingAICar car = NewCar(-150f);
+        int reached = 0;
+        for (float end = Time.time + 60f; car.currentWaypoint >= reached && Time.time < end; Engine.Step())
+        {
+            reached = car.currentWaypoint;
+        }
+        // In the frame that it parks, MoveAIenemyCar sends the car round again from the start.
+        Assert.Equal(2, reached);
+        Assert.Equal(0, car.currentWaypoint);
+        Assert.InRange(Vector3.Distance(car.transform.position, new Vector3(40f, 0f, 260f)), 0f, 15f);
+        Assert.Equal(10f, car.GetComponent<Rigidbody>().drag);
+        Assert.Equal(Vector3.zero, car.GetComponent<Rigidbody>().velocity);
+    }
+
+    [Fact]
+    public void BrakesBehindACarWithin5UnitsUntilItIsGone()
+    {
+        MovingAICar car = NewCar();
+        GameObject other = TrafficScene.Thing("Other", "AI", new Vector3(0f, 0f, 6f), 0f, 1f, false);
+        Engine.Step();
+        Assert.True(car.Isslowdown && car.Brakelights[0].enabled && car.Brakelights[1].enabled);
+        Assert.Equal(15f, car.GetComponent<Rigidbody>().drag);
+        // Only the left probe meets it here.
+        other.transform.position = new Vector3(-1.5f, 0f, 6f);
+        Engine.Step();
+        Assert.True(car.Isslowdown);
+        Assert.Equal(30f, car.GetComponent<Rigidbody>().drag);
+        other.transform.position = new Vector3(0f, 0f, 500f);
+        Engine.Step();
+        Assert.False(car.Isslowdown);
+    }
+
+    [Fact]
+    public void RedSignalFacingTheCarStopsItAndTheCarBehindUntilGreen()
+    {
+        MovingAICar car = NewCar();
+        MovingAICar follower = TrafficScene.Car("Follower", new Vector3(0f, 0f, -30f), 0f);
+        GameObject signal = TrafficScene.Thing("Signal", "Redsignal", new Vector3(0f, 0f, 30f), 180f, 1f, true);
+        Engine.Step();
+        Assert.True(car.IsRedSignal && car.GetComponent<Rigidbody>().isKinematic && car.Brakelights[0].enabled);
+        Assert.True(follower.IsRedSignal && follower.GetComponent<Rigidbody>().isKinematic);
+        signal.tag = "Greensignal";
+        Engine.Step();
+        Assert.False(car.IsRedSignal || car.GetComponent<Rigidbody>().isKinematic || car.Brakelights[0].enabled);
+        Assert.False(follower.IsRedSignal || follower.GetComponent<Rigidbody>().isKinematic);
+        // Red again, but turned to face across the car's road.
+        signal.tag = "Redsignal";
+        signal.transform.eulerAngles = new Vector3(0f, 270f, 0f);
+        Engine.Step();
+        Assert.False(car.IsRedSignal);
+    }
+
+    [Fact]
+    public void TouchingAnObstacleStopsTheCar()
+    {
+        MovingAICar car = NewCar();
+        Input.Press(KeyCode.Space);
+        Engine.Step();
+        Assert.True(car.Ismoving);
+        TrafficScene.Thing("Rock", "Obstacle", new Vector3(0f, 0f, 2.5f), 0f, 1f, false);
+        Engine.Step();
+        Assert.False(car.Ismoving);
+        Assert.Equal(0f, car.FrontLeftWheel.radius);
+    }
 }
