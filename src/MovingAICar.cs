@@ -432,8 +432,8 @@ public class MovingAICar : MonoBehaviour
         Setwheelstatus(true);
         Ismoving = true;
         GetWaypointsAI();
-        // A temporary boost of 30 that Makenormalspeed undoes by subtracting 35 after 3 seconds,
-        // so one cycle leaves speed 5 lower. For example, 20 becomes 50, then 15.
+        // A temporary boost of 30 that Makenormalspeed takes off again after 3 seconds. For
+        // example, 20 becomes 50, then 20.
         Speedofvehicle += 30f;
         Maxspeed = 450f;
         Invoke("Makenormalspeed", 3f);
@@ -455,7 +455,7 @@ public class MovingAICar : MonoBehaviour
     {
         CancelInvoke("Downforce");
         Maxspeed = 600f;
-        Speedofvehicle -= 35f;
+        Speedofvehicle -= 30f;
         Setmass(1000);
         Isstarted = false;
     }
@@ -619,8 +619,8 @@ public class MovingAICar : MonoBehaviour
     {
         if (!GetComponent<Rigidbody>())
         {
-            // A freshly added Rigidbody has default settings. Only velocity, drag, mass and pose
-            // are restored below.
+            // A freshly added Rigidbody has default settings. Velocity, drag, mass and pose are
+            // restored below, and the speed saved at Start.
             base.gameObject.AddComponent<Rigidbody>();
         }
         Myrigidbody = GetComponent<Rigidbody>();
@@ -631,8 +631,7 @@ public class MovingAICar : MonoBehaviour
         Myrigidbody.transform.localEulerAngles = Initialrot;
         Myrigidbody.drag = Dragvalue;
         Myrigidbody.mass = Initialmass;
-        // After a reset the speed is always 30, not the saved Initialspeed or a new random value.
-        Speedofvehicle = 30f;
+        Speedofvehicle = Initialspeed;
         Setwheelstatus(false);
         if (CarBodyMaterial.Length > 0 && CarBody != null)
         {

@@ -191,4 +191,35 @@ public class MovingAICarTests
         Assert.False(car.Ismoving);
         Assert.Equal(0f, car.FrontLeftWheel.radius);
     }
+
+    [Fact]
+    public void ResetcarRestoresTheCarAsItWasAtStart()
+    {
+        MovingAICar car = NewCar(-150f);
+        Run(2f);
+        Assert.True(car.transform.position.z > 1f);
+        car.Resetcar();
+        Engine.Step();
+        Assert.Null(car.GetComponent<Rigidbody>());
+        Run(0.06f);
+        Rigidbody body = car.GetComponent<Rigidbody>();
+        Assert.Equal(1000f, body.mass);
+        Assert.Equal(0f, body.drag);
+        Assert.Equal(Vector3.zero, car.transform.position);
+        Assert.Equal(20f, car.Speedofvehicle);
+    }
+
+    [Fact]
+    public void MoveAIenemyCarBoostsTheSpeedFor3Seconds()
+    {
+        MovingAICar car = NewCar();
+        Engine.Step();
+        car.MoveAIenemyCar();
+        Assert.True(car.Ismoving);
+        Assert.Equal(50f, car.Speedofvehicle);
+        Assert.Equal(1500f, car.FrontLeftWheel.mass);
+        Run(3.1f);
+        Assert.Equal(20f, car.Speedofvehicle);
+        Assert.Equal(1000f, car.FrontLeftWheel.mass);
+    }
 }
