@@ -82,7 +82,11 @@ namespace UnityEngine
         private static void SendContacts(Rigidbody body)
         {
             SphereCollider own = body.GetComponent<SphereCollider>();
-            foreach (SphereCollider other in own ? All<SphereCollider>() : new List<SphereCollider>())
+            if (!own)
+            {
+                return;
+            }
+            foreach (SphereCollider other in All<SphereCollider>())
             {
                 if (other.gameObject == body.gameObject || !other.enabled ||
                     Vector3.Distance(own.transform.position, other.transform.position) >= own.radius + other.radius)
