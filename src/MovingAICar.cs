@@ -207,7 +207,9 @@ public class MovingAICar : MonoBehaviour
         {
             return;
         }
-        if (Input.GetKeyDown(KeyCode.Space))
+        // Only a car that is not already driving takes its waypoints again, so one on its way keeps
+        // its current waypoint.
+        if (Input.GetKeyDown(KeyCode.Space) && !Ismoving)
         {
             GetWaypointsAI();
             Ismoving = true;
@@ -233,7 +235,8 @@ public class MovingAICar : MonoBehaviour
             // most 12 degrees either way.
             FrontLeftWheel.steerAngle = steeringSharpness * inputSteer;
             FrontRightWheel.steerAngle = steeringSharpness * inputSteer;
-            if (!Ismoving)
+            // A car that has just parked at its last waypoint stays parked.
+            if (!Ismoving && currentWaypoint < waypoints.Length)
             {
                 MoveAIenemyCar();
             }
@@ -338,6 +341,12 @@ public class MovingAICar : MonoBehaviour
             {
                 Debug.Log("Hit transform222 ");
             }
+        }
+        // Once the probes are clear the brake lights go off, unless the car is held at a red signal.
+        if (!Isslowdown && !IsRedSignal)
+        {
+            Brakelights[0].enabled = false;
+            Brakelights[1].enabled = false;
         }
         if (Physics.Raycast(Raycastobj.transform.position, Raycastobj.transform.forward, out hit, 50f))
         {

@@ -93,6 +93,11 @@ public class MovingAICarTests
         Assert.True(car.Ismoving);
         Assert.Equal("W0", car.waypoints[0].name);
         Assert.True(car.transform.position.z > 1f);
+        // Space again while it drives to W1 leaves it on its way.
+        car.currentWaypoint = 1;
+        Input.Press(KeyCode.Space);
+        Engine.Step();
+        Assert.Equal(1, car.currentWaypoint);
     }
 
     [Fact]
@@ -128,17 +133,15 @@ public class MovingAICarTests
     public void DrivesToTheLastWaypointAndParksThere()
     {
         MovingAICar car = NewCar(-150f);
-        int reached = 0;
-        for (float end = Time.time + 60f; car.currentWaypoint >= reached && Time.time < end; Engine.Step())
+        Run(1.1f);
+        for (float end = Time.time + 60f; car.Ismoving && Time.time < end; Engine.Step())
         {
-            reached = car.currentWaypoint;
         }
-        // In the frame that it parks, MoveAIenemyCar sends the car round again from the start.
-        Assert.Equal(2, reached);
-        Assert.Equal(0, car.currentWaypoint);
+        Assert.Equal(3, car.currentWaypoint);
         Assert.InRange(Vector3.Distance(car.transform.position, new Vector3(40f, 0f, 260f)), 0f, 15f);
         Assert.Equal(10f, car.GetComponent<Rigidbody>().drag);
         Assert.Equal(Vector3.zero, car.GetComponent<Rigidbody>().velocity);
+        Assert.Equal(0f, car.FrontLeftWheel.radius);
     }
 
     [Fact]
