@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -203,7 +204,7 @@ public class MovingAICar : MonoBehaviour
     {
         // Nothing is driven or sensed while the game is paused, the level is won or failed, or the
         // AI has reached its goal.
-        if ((bool)UIManager.Obj && UIManager.Obj.isGamePaused || ((bool)UIManager.Obj && UIManager.Obj.IsLevelComplete || ((bool)UIManager.Obj && UIManager.Obj.IsLevelFail || (bool)UIManager.Obj && UIManager.Obj.isAiReached)))
+        if (UIManager.Obj && UIManager.Obj.isGamePaused || UIManager.Obj && UIManager.Obj.IsLevelComplete || UIManager.Obj && UIManager.Obj.IsLevelFail || UIManager.Obj && UIManager.Obj.isAiReached)
         {
             return;
         }
@@ -228,7 +229,7 @@ public class MovingAICar : MonoBehaviour
         }
         // Driving also requires timeScale of at least 1, so any slow-motion or paused time scale
         // freezes the steering.
-        if (Ismoving && Isgrounded && (bool)Myrigidbody && Time.timeScale >= 1f)
+        if (Ismoving && Isgrounded && Myrigidbody && Time.timeScale >= 1f)
         {
             NavigateTowardsWaypoint();
             // inputSteer lies in [-1, 1], so with the default sharpness of 12 the wheels turn at
@@ -350,7 +351,7 @@ public class MovingAICar : MonoBehaviour
         }
         if (Physics.Raycast(Raycastobj.transform.position, Raycastobj.transform.forward, out hit, 50f))
         {
-            currentangles = base.transform.eulerAngles;
+            currentangles = transform.eulerAngles;
             Hittransformangles = hit.transform.eulerAngles;
             if (IsShowLogs)
             {
@@ -410,14 +411,14 @@ public class MovingAICar : MonoBehaviour
         // state, and that car's own follower inherits it in turn.
         if (Physics.Raycast(Raycastobj.transform.position, Raycastobj.transform.forward, out hit, 40f) && hit.transform.CompareTag("AI"))
         {
-            if ((bool)hit.transform.GetComponent<MovingAICar>() && hit.transform.GetComponent<MovingAICar>().IsRedSignal)
+            if (hit.transform.GetComponent<MovingAICar>() && hit.transform.GetComponent<MovingAICar>().IsRedSignal)
             {
                 IsRedSignal = true;
                 Myrigidbody.isKinematic = true;
                 Brakelights[0].enabled = true;
                 Brakelights[1].enabled = true;
             }
-            if ((bool)hit.transform.GetComponent<MovingAICar>() && !hit.transform.GetComponent<MovingAICar>().IsRedSignal)
+            if (hit.transform.GetComponent<MovingAICar>() && !hit.transform.GetComponent<MovingAICar>().IsRedSignal)
             {
                 IsRedSignal = false;
                 Myrigidbody.isKinematic = false;
@@ -559,7 +560,7 @@ public class MovingAICar : MonoBehaviour
         Isslowdown = false;
     }
 
-    private System.Collections.IEnumerator Slowdownvehicle()
+    private IEnumerator Slowdownvehicle()
     {
         Isslowdown = true;
         Myrigidbody.drag = 10f;
@@ -593,7 +594,7 @@ public class MovingAICar : MonoBehaviour
         }
         // The waypoint is projected to the car's own height so that slopes do not affect the
         // steering or the arrival distance.
-        Vector3 to = base.transform.InverseTransformPoint(new Vector3(waypoints[currentWaypoint].transform.position.x, base.transform.position.y, waypoints[currentWaypoint].transform.position.z));
+        Vector3 to = transform.InverseTransformPoint(new Vector3(waypoints[currentWaypoint].transform.position.x, transform.position.y, waypoints[currentWaypoint].transform.position.z));
         // The lateral offset divided by the distance is the sine of the heading error, so a
         // waypoint directly to the right gives 1.
         inputSteer = to.x / to.magnitude;
@@ -615,7 +616,7 @@ public class MovingAICar : MonoBehaviour
     public void Resetcar()
     {
         Setwheelstatus(false);
-        if ((bool)GetComponent<Rigidbody>())
+        if (GetComponent<Rigidbody>())
         {
             // Destroy takes effect at the end of the frame, so the Rigidbody is re-added after a
             // short delay instead of in the same call.
@@ -630,7 +631,7 @@ public class MovingAICar : MonoBehaviour
         {
             // A freshly added Rigidbody has default settings. Velocity, drag, mass and pose are
             // restored below, and the speed saved at Start.
-            base.gameObject.AddComponent<Rigidbody>();
+            gameObject.AddComponent<Rigidbody>();
         }
         Myrigidbody = GetComponent<Rigidbody>();
         Myrigidbody.velocity = Vector3.zero;
@@ -661,7 +662,7 @@ public class MovingAICar : MonoBehaviour
     {
     }
 
-    private System.Collections.IEnumerator foreceapply(float Direction, float Dirnew)
+    private IEnumerator foreceapply(float Direction, float Dirnew)
     {
         Myrigidbody.velocity.Normalize();
         Myrigidbody.AddForce(Myrigidbody.mass * 100f * Myrigidbody.transform.up);
@@ -682,7 +683,7 @@ public class MovingAICar : MonoBehaviour
         Myrigidbody.velocity = Vector3.zero;
     }
 
-    private System.Collections.IEnumerator Sideforce(float Direction)
+    private IEnumerator Sideforce(float Direction)
     {
         yield return new WaitForSeconds(0.01f);
         Myrigidbody.AddForce(Myrigidbody.mass * Direction * Myrigidbody.transform.right);
@@ -690,7 +691,7 @@ public class MovingAICar : MonoBehaviour
 
     private void Checkobstacles()
     {
-        pos = base.transform.position;
+        pos = transform.position;
         pos.y++;
     }
 
@@ -702,7 +703,7 @@ public class MovingAICar : MonoBehaviour
     {
         // Every change is skipped while the Rigidbody is missing, which is the case between
         // Resetcar and Resetnow.
-        if ((bool)GetComponent<Rigidbody>())
+        if (GetComponent<Rigidbody>())
         {
             Isgrounded = true;
             FrontLeftWheel.GetComponent<WheelCollider>().enabled = Enablestatus;
@@ -737,7 +738,7 @@ public class MovingAICar : MonoBehaviour
     /// </summary>
     private void Setmass(int Massvalue)
     {
-        if ((bool)GetComponent<Rigidbody>())
+        if (GetComponent<Rigidbody>())
         {
             FrontLeftWheel.GetComponent<WheelCollider>().mass = Massvalue;
             FrontRightWheel.GetComponent<WheelCollider>().mass = Massvalue;
