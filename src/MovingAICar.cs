@@ -99,11 +99,9 @@ public class MovingAICar : MonoBehaviour
         {
             if (CarBody.GetComponent<Renderer>())
             {
-                // Reading .material gives this renderer its own material instance, so changing its
-                // texture leaves other cars using the same asset unchanged.
-                Material sharedMaterial = CarBody.GetComponent<Renderer>().material;
-                sharedMaterial = CarBodyMaterial[Random.Range(0, CarBodyMaterial.Length)];
-                CarBody.GetComponent<Renderer>().material.mainTexture = sharedMaterial.mainTexture;
+                // Setting the texture through .material gives this renderer its own material
+                // instance, so other cars using the same asset keep theirs.
+                CarBody.GetComponent<Renderer>().material.mainTexture = CarBodyMaterial[Random.Range(0, CarBodyMaterial.Length)].mainTexture;
             }
         }
         // Only the vertical component of the centre of mass is overridden; x and z keep the values
@@ -171,8 +169,7 @@ public class MovingAICar : MonoBehaviour
 
     private float CheckDistance(Transform startposi, Transform Finishposi)
     {
-        float num = Vector3.Distance(startposi.position, Finishposi.position);
-        return num;
+        return Vector3.Distance(startposi.position, Finishposi.position);
     }
 
     private void MoveNow()
@@ -647,9 +644,7 @@ public class MovingAICar : MonoBehaviour
         {
             if (CarBody.GetComponent<Renderer>())
             {
-                Material sharedMaterial = CarBody.GetComponent<Renderer>().material;
-                sharedMaterial = CarBodyMaterial[Random.Range(0, CarBodyMaterial.Length)];
-                CarBody.GetComponent<Renderer>().material.mainTexture = sharedMaterial.mainTexture;
+                CarBody.GetComponent<Renderer>().material.mainTexture = CarBodyMaterial[Random.Range(0, CarBodyMaterial.Length)].mainTexture;
             }
         }
     }
