@@ -448,7 +448,7 @@ public class MovingAICar : MonoBehaviour
         CancelInvoke("ChangeTrack");
         Checksound(0, true);
         // Int overload, so the repeat interval is 6 to 9 seconds, fixed once at this call.
-        InvokeRepeating("Harnnow", 0f, Random.Range(6, 10));
+        InvokeRepeating("Hornnow", 0f, Random.Range(6, 10));
         Thisaudio.volume = 0.75f;
         Setmass(1500);
         Isstarted = true;
@@ -481,26 +481,26 @@ public class MovingAICar : MonoBehaviour
     public void GetWaypointsAI()
     {
         print("GetWaypointsAI......... ");
-        int num = 0;
+        int index = 0;
         // One-way cars follow the container's child order. Two-way cars fill the array from the
         // end so the same track is driven in reverse.
         if (!Istwoway)
         {
             waypoints = new GameObject[waypointContainer.transform.childCount];
-            foreach (Transform item in waypointContainer.transform)
+            foreach (Transform child in waypointContainer.transform)
             {
-                waypoints[num] = item.gameObject;
-                num++;
+                waypoints[index] = child.gameObject;
+                index++;
             }
         }
         else
         {
             waypoints = new GameObject[waypointContainer.transform.childCount];
-            num = waypoints.Length - 1;
-            foreach (Transform item2 in waypointContainer.transform)
+            index = waypoints.Length - 1;
+            foreach (Transform child in waypointContainer.transform)
             {
-                waypoints[num] = item2.gameObject;
-                num--;
+                waypoints[index] = child.gameObject;
+                index--;
             }
         }
         // A waypoint straight ahead within 100 units sets the start point only if no trigger has
@@ -526,7 +526,7 @@ public class MovingAICar : MonoBehaviour
     {
     }
 
-    private void ShowLifetIndication()
+    private void ShowLeftIndication()
     {
     }
 
@@ -591,12 +591,12 @@ public class MovingAICar : MonoBehaviour
         }
         // The waypoint is projected to the car's own height so that slopes do not affect the
         // steering or the arrival distance.
-        Vector3 to = transform.InverseTransformPoint(new Vector3(waypoints[currentWaypoint].transform.position.x, transform.position.y, waypoints[currentWaypoint].transform.position.z));
+        Vector3 relativeWaypoint = transform.InverseTransformPoint(new Vector3(waypoints[currentWaypoint].transform.position.x, transform.position.y, waypoints[currentWaypoint].transform.position.z));
         // The lateral offset divided by the distance is the sine of the heading error, so a
         // waypoint directly to the right gives 1.
-        inputSteer = to.x / to.magnitude;
+        inputSteer = relativeWaypoint.x / relativeWaypoint.magnitude;
         // A waypoint counts as reached within 15 units. Reaching the last one parks the car.
-        if (to.magnitude < 15f)
+        if (relativeWaypoint.magnitude < 15f)
         {
             currentWaypoint++;
             if (currentWaypoint >= waypoints.Length)
@@ -657,7 +657,7 @@ public class MovingAICar : MonoBehaviour
     {
     }
 
-    private IEnumerator foreceapply(float Direction, float Dirnew)
+    private IEnumerator Forceapply(float Direction, float Dirnew)
     {
         Myrigidbody.velocity.Normalize();
         Myrigidbody.AddForce(Myrigidbody.mass * 100f * Myrigidbody.transform.up);
@@ -750,7 +750,7 @@ public class MovingAICar : MonoBehaviour
     {
     }
 
-    private void Harnnow()
+    private void Hornnow()
     {
         Checkpassobjsounds(3);
     }
