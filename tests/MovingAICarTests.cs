@@ -7,8 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of the traffic car, each through the stand-in's frame loop on a scene laid out
-/// by the example's own scene code.
+/// One test for each thing the traffic car does, each through the stand-in's frame loop on a scene
+/// laid out by the example's own scene code.
 /// </summary>
 public class MovingAICarTests
 {
